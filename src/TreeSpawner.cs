@@ -1,0 +1,62 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TreeSpawner : MonoBehaviour 
+{
+    private int bestscore, score;
+
+    public Text scoretxt, Bestscoretxt;
+
+    public GameObject[] trees; 
+
+    public float maxPos, minPos, delayTimer;
+
+    public GameObject Canvas_For_Tree;
+
+    private GameObject newObj;
+
+    private float timer;
+
+    private int i;
+
+    // Use this for initialization
+    void Start () 
+	{
+        timer = delayTimer;// Set spawner first timer
+        score = 0;
+        bestscore = PlayerPrefs.GetInt("bestscore");
+
+        Bestscoretxt.text = "BestScore: " + bestscore;
+
+    }
+
+    // Update is called once per frame
+    void Update () 
+	{
+		timer -= Time.deltaTime;
+
+        if (timer <= 0.0f)
+        {
+            UnityEngine.Vector3 spawnpos = new Vector3(UnityEngine.Random.Range(-3, 3), transform.position.y, transform.position.z);
+
+            i = Random.Range(0, 3);
+
+            newObj = Instantiate(trees[i], spawnpos, transform.rotation);
+
+            newObj.transform.parent = Canvas_For_Tree.transform;//for drag and resizeable
+
+            score++;
+            scoretxt.text = "Score: " + score;
+         
+            if(score>bestscore)
+            {                
+                PlayerPrefs.SetInt("bestscore", score);
+                Bestscoretxt.text = "BestScore: " + PlayerPrefs.GetInt("bestscore");
+
+            }
+
+            timer = delayTimer;
+        }
+    }
+
+}
