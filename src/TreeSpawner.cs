@@ -23,7 +23,7 @@ public class TreeSpawner : MonoBehaviour
     void Start () 
 	{
         timer = delayTimer;// Set spawner first timer
-        score = 0;
+        score = GameManager.instance.score;
         bestscore = PlayerPrefs.GetInt("bestscore");
 
         Bestscoretxt.text = "BestScore: " + bestscore;
@@ -46,6 +46,7 @@ public class TreeSpawner : MonoBehaviour
             newObj.transform.parent = Canvas_For_Tree.transform;//for drag and resizeable
 
             score++;
+            GameManager.instance.score = score;
             scoretxt.text = "Score: " + score;
          
             if(score>bestscore)
