@@ -80,6 +80,8 @@ public static class Scene
         TreeSpawner spawner = treePool.AddComponent<TreeSpawner>();
         spawner.Canvas_For_Tree = Make("TreeCanvas", treePool);
         spawner.delayTimer = 1;
+        spawner.minPos = -3;
+        spawner.maxPos = 3;
         spawner.scoretxt = Label("Score", canvas);
         spawner.Bestscoretxt = Label("BestScore", canvas);
         spawner.trees = new[] { Tree("Tree", null, cumbo), Tree("GreenTree", "GreenPartTree", cumbo), Tree("ColorTree", "BallColor", cumbo) };

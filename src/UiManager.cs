@@ -831,14 +831,13 @@ public class UiManager : MonoBehaviour {
             
 
         }
-        // Runs only in simple mode after StartGame sets simbool. The shown value is
-        // Time.realtimeSinceStartup rounded to whole seconds, so it counts from app launch, not
-        // from the press of Start, and it keeps running while Time.timeScale is 0.
+        // Runs only in simple mode after StartGame sets simbool. The shown value is the play time
+        // since Start was pressed, in whole seconds; it stands still while Time.timeScale is 0.
         if (playmode == 0 && simbool == true)
         {
-            timer = Mathf.Round(Time.realtimeSinceStartup);
+            timer += Time.deltaTime;
          
-            txt_timer.text = timer + string.Empty; ;
+            txt_timer.text = Mathf.Round(timer) + string.Empty; ;
         }
 
 

@@ -10,11 +10,12 @@ public class JobTests : Play
     {
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shown("StartScreen"));
+        Wait(3);
         Press("StartGame");
-        Wait(1);
+        Wait(2);
         Assert.Equal(1, Time.timeScale);
         Assert.False(Shown("StartScreen"));
-        Assert.Equal(Mathf.Round(Time.realtimeSinceStartup).ToString(), Label("Timer").text);
+        Assert.Equal("2", Label("Timer").text);
     }
 
     [Fact]

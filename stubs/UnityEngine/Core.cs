@@ -47,6 +47,7 @@ namespace UnityEngine
 
         // The maximum is left out.
         public static int Range(int min, int max) => generator.Next(min, max);
+        public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
     }
 
     // Frames are a fixed step of 1/60 s, so that runs repeat.
