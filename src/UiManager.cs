@@ -819,10 +819,8 @@ public class UiManager : MonoBehaviour {
                 currentAmount += speed * Time.deltaTime;
                 LoadingBar.GetComponent<Image>().fillAmount = currentAmount / 100;
             }
-            // The check is strictly greater than 100, so a value landing exactly on 100 matches
-            // neither branch and the bar stays put. Past 100 the game pauses and the game-over
-            // menu replaces the offer.
-            if (currentAmount > 100)
+            // Once the bar reaches 100 the game pauses and the game-over menu replaces the offer.
+            if (currentAmount >= 100)
             {
                 Time.timeScale = 0;
                 GameManager.instance.SecondChImg.SetActive(false);

@@ -114,6 +114,13 @@ public class JobTests : Play
         Assert.True(Game.GameOverMenu.activeSelf);
         Assert.False(Game.SecondChImg.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        // A bar that lands exactly on 100 ends the offer too.
+        Reload();
+        Ui.speed = 60;
+        Press("StartGame");
+        Drop(0);
+        Wait(2);
+        Assert.True(Game.GameOverMenu.activeSelf);
     }
 
     [Fact]
