@@ -54,13 +54,12 @@ namespace UnityEngine
     public static class Time
     {
         const float step = 1f / 60;
-        public static float timeScale = 1, deltaTime, time, realtimeSinceStartup;
+        public static float timeScale = 1, deltaTime, time;
 
         internal static void Step()
         {
             deltaTime = step * timeScale;
             time += deltaTime;
-            realtimeSinceStartup += step;
         }
     }
 
