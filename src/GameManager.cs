@@ -28,8 +28,8 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
-        flagtxt.text = PlayerPrefs.GetInt("flags") + string.Empty;
-        flagtxt1.text = PlayerPrefs.GetInt("flags") + string.Empty;
+        flagtxt.text = PlayerPrefs.GetInt("flags").ToString();
+        flagtxt1.text = PlayerPrefs.GetInt("flags").ToString();
     }
 
     // The ball hit a tree: offer the second chance, with the score ready for the game-over menu.

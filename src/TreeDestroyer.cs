@@ -58,7 +58,7 @@ public class TreeDestroyer : MonoBehaviour
 
         if (gameObject.tag == "BallColor" && coll.gameObject.tag == "Player")
         {
-            cumbo_num_for_array = UnityEngine.Random.Range(0, 6);
+            cumbo_num_for_array = Random.Range(0, 6);
 
             switch (UiManager.ballcolors)
             {
@@ -92,8 +92,8 @@ public class TreeDestroyer : MonoBehaviour
 
     void StartColor()
     {
-        OBJ_ball.gameObject.GetComponent<SpriteRenderer>().color = Color.cyan;
-        OBJ_ball.gameObject.GetComponent<LineRenderer>().SetColors(Color.cyan, Color.cyan);
+        OBJ_ball.GetComponent<SpriteRenderer>().color = Color.cyan;
+        OBJ_ball.GetComponent<LineRenderer>().SetColors(Color.cyan, Color.cyan);
         UiManager.ballcolors = 0;
     }
 

@@ -37,7 +37,7 @@ public class TreeSpawner : MonoBehaviour
 
         if (timer <= 0.0f)
         {
-            UnityEngine.Vector3 spawnpos = new Vector3(UnityEngine.Random.Range(minPos, maxPos), transform.position.y, transform.position.z);
+            Vector3 spawnpos = new Vector3(Random.Range(minPos, maxPos), transform.position.y, transform.position.z);
 
             i = Random.Range(0, 3);
 

@@ -831,11 +831,11 @@ public class UiManager : MonoBehaviour {
         }
         // Runs only in simple mode after StartGame sets simbool. The shown value is the play time
         // since Start was pressed, in whole seconds; it stands still while Time.timeScale is 0.
-        if (playmode == 0 && simbool == true)
+        if (playmode == 0 && simbool)
         {
             timer += Time.deltaTime;
          
-            txt_timer.text = Mathf.Round(timer) + string.Empty; ;
+            txt_timer.text = Mathf.Round(timer).ToString();
         }
 
 
@@ -870,17 +870,17 @@ public class UiManager : MonoBehaviour {
         if (result == ShowResult.Finished)
         {
             PlayerPrefs.SetInt("flags", PlayerPrefs.GetInt("flags") + 10);
-            GameManager.instance.flagtxt.text = PlayerPrefs.GetInt("flags") + string.Empty; ;
-            GameManager.instance.flagtxt1.text = PlayerPrefs.GetInt("flags") + string.Empty; ;
-            transform.gameObject.GetComponent<AudioSource>().Play();
+            GameManager.instance.flagtxt.text = PlayerPrefs.GetInt("flags").ToString();
+            GameManager.instance.flagtxt1.text = PlayerPrefs.GetInt("flags").ToString();
+            gameObject.GetComponent<AudioSource>().Play();
         }
 
         if (result == ShowResult.Skipped)
         {
             PlayerPrefs.SetInt("flags", PlayerPrefs.GetInt("flags") + 5);
-            GameManager.instance.flagtxt.text = PlayerPrefs.GetInt("flags") + string.Empty; ;
-            GameManager.instance.flagtxt1.text = PlayerPrefs.GetInt("flags") + string.Empty; ;
-            transform.gameObject.GetComponent<AudioSource>().Play();
+            GameManager.instance.flagtxt.text = PlayerPrefs.GetInt("flags").ToString();
+            GameManager.instance.flagtxt1.text = PlayerPrefs.GetInt("flags").ToString();
+            gameObject.GetComponent<AudioSource>().Play();
         }
 
     }
