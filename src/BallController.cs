@@ -9,8 +9,8 @@ public class BallController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // UiManager.MoveButton flips i: 1 steers right, 0 steers left.
-        if (UiManager.i == 1)
+        // UiManager.MoveButton flips direction: 1 steers right, 0 steers left.
+        if (UiManager.direction == 1)
         {
             transform.Translate(speed * Time.deltaTime, 0, 0);
         }

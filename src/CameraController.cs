@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class CameraController : MonoBehaviour {
 
-	Vector3 distance, d;
+	Vector3 distance, cameraPosition;
 
 	public GameObject ball;
 
 	// Use this for initialization
 	void Start () {
        
-		d = transform.position;
+		cameraPosition = transform.position;
        
 		distance = transform.position - ball.transform.position;
 
@@ -17,7 +17,7 @@ public class CameraController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		d.y = ball.transform.position.y + distance.y;
-		transform.position = d;
+		cameraPosition.y = ball.transform.position.y + distance.y;
+		transform.position = cameraPosition;
 	}
 }

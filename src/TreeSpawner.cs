@@ -17,7 +17,7 @@ public class TreeSpawner : MonoBehaviour
 
     private float timer;
 
-    private int i;
+    private int treeIndex;
 
     // Use this for initialization
     void Start () 
@@ -39,9 +39,9 @@ public class TreeSpawner : MonoBehaviour
         {
             Vector3 spawnpos = new Vector3(Random.Range(minPos, maxPos), transform.position.y, transform.position.z);
 
-            i = Random.Range(0, 3);
+            treeIndex = Random.Range(0, 3);
 
-            newObj = Instantiate(trees[i], spawnpos, transform.rotation);
+            newObj = Instantiate(trees[treeIndex], spawnpos, transform.rotation);
 
             newObj.transform.parent = Canvas_For_Tree.transform;//for drag and resizeable
 

@@ -31,7 +31,7 @@ public class UiManager : MonoBehaviour {
     public GameObject OBJ_settingmenu;
     public GameObject OBJ_startscreen;
     public int playmode;
-    bool simbool;
+    bool timerStarted;
     float timer;
     public Text txt_timer;
 
@@ -68,7 +68,7 @@ public class UiManager : MonoBehaviour {
         playmode = PlayerPrefs.GetInt("playmodee");
         currentAmount = 0;
         position = transform.position;
-        i = 0;
+        direction = 0;
         BonusCumbo = 0;
         ballcolors = 0;
 
@@ -90,19 +90,19 @@ public class UiManager : MonoBehaviour {
    
      
     /// <summary>
-    /// Flips the static i between 0 and 1 and clears BallController.press each time.
+    /// Flips the static direction between 0 and 1 and clears BallController.press each time.
     /// </summary>
     public void MoveButton()
     {
        
         BallController.press = 0;
-        if (i == 1)
+        if (direction == 1)
         {
-            i = 0;
+            direction = 0;
         }
         else
         {
-            i = 1;
+            direction = 1;
         }
     }
     /// <summary>
@@ -583,7 +583,7 @@ public class UiManager : MonoBehaviour {
         if (playmode == 0)
         {
   
-            simbool = true;
+            timerStarted = true;
             OBJ_startscreen.SetActive(false);
             Time.timeScale = 1;
             ring1.SetActive(true);
@@ -829,9 +829,9 @@ public class UiManager : MonoBehaviour {
             
 
         }
-        // Runs only in simple mode after StartGame sets simbool. The shown value is the play time
-        // since Start was pressed, in whole seconds; it stands still while Time.timeScale is 0.
-        if (playmode == 0 && simbool)
+        // Runs only in simple mode after StartGame sets timerStarted. The shown value is the play
+        // time since Start was pressed, in whole seconds; it stands still while Time.timeScale is 0.
+        if (playmode == 0 && timerStarted)
         {
             timer += Time.deltaTime;
          
@@ -929,10 +929,10 @@ public class UiManager : MonoBehaviour {
 
     }
     /// <summary>
-    /// These static fields are shared across scene reloads. Start resets i, BonusCumbo and
+    /// These static fields are shared across scene reloads. Start resets direction, BonusCumbo and
     /// ballcolors.
     /// </summary>
-    public static int i;
+    public static int direction;
     public float ballSpeed;
     public GameObject ball;
     public  static int BonusCumbo = 0;
